@@ -1,0 +1,8 @@
+using UnityEngine;
+
+
+public class BaseWP8Popup : MonoBehaviour {
+	
+	public string title;
+	public string message;
+}

@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class GunRotate : MonoBehaviour {
+	public float speed;
+
+	GameObject _obj;
+
+	void Start ()
+	{		
+		// A hidden helper object holds the target rotation; the gun eases toward it each frame
+		// instead of snapping.
+		_obj = new GameObject ();
+		// Zero counts as unset, so an unassigned speed falls back to 2000 degrees per second.
+		if (speed == 0){
+			speed = 2000;
+		}
+		_obj.transform.rotation = transform.rotation;
+	}
+		
+	void Update ()
+	{
+
+		if (StaticVariables.forMobile) {
+
+			Touch[] myTouches=Input.touches;
+			
+				if(myTouches.Length > 0 && myTouches[0].phase==TouchPhase.Moved)
+				{
+				// On a drag the target turns by the finger's horizontal movement in pixels, with
+				// no frame-time scaling.
+				_obj.transform.RotateAround ( _obj.transform.position, -Vector3.up,  myTouches[0].deltaPosition.x);
+				}
+				else
+				{
+				// With no drag the target spins on its own at speed degrees per second.
+				_obj.transform.Rotate(Vector3.up, Time.deltaTime * speed);
+
+				}
+					
+		}
+		else{
+			if (Input.GetMouseButton(0))
+		{
+				// A mouse drag turns the target by twice the horizontal mouse axis.
+				_obj.transform.RotateAround ( _obj.transform.position, -Vector3.up,  Input.GetAxis ("Mouse X")*2);
+
+		}
+
+			else{	
+				_obj.transform.RotateAround ( _obj.transform.position, -Vector3.up,  Time.deltaTime * -5);
+
+			}
+	
+		}
+
+		// Easing at deltaTime*4 closes about 4% of the gap per frame at 100 fps.
+		transform.rotation =Quaternion.Slerp(transform.rotation,_obj.transform.rotation,Time.deltaTime*4);
+	}
+}

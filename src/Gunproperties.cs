@@ -1,0 +1,14 @@
+using System;
+/// <summary>
+/// Plain serializable data so the values can be set per gun in the Inspector.
+/// </summary>
+[Serializable]
+public class Gunproperties {
+
+	public int _bulletsCount;
+	public int _totalBullets;
+	public float _reloadTIme;
+	public float _maxScopeVal;
+	public float _statbility;
+	public float _range;
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class LevelTextandtarget : MonoBehaviour {
+
+	public string _levelDescriptionText;
+	public int _levelTargetCount;
+	public int _fontSize;
+	// Use this for initialization
+	
+	void OnEnable () 
+	{
+
+		After();
+	}
+
+	/// <summary>
+	/// Pushes this level's target count and description into the managers; runs each time the
+	/// object is enabled.
+	/// </summary>
+	void After ()
+	{
+		if(_fontSize != 0)
+		{
+			GameManager._manager._description.fontSize = _fontSize;
+		}
+		// Without a dash the five empty slots stay, so the built text is five bare line breaks.
+		string[] names=new string[5];
+		
+		
+		
+		if(_levelDescriptionText.Contains("-"))
+		{
+			names = _levelDescriptionText.Split('-');
+		}
+
+		GameManager._manager._levelManager.targetedCount = _levelTargetCount;
+		GameManager._manager._targetVal.text = _levelTargetCount.ToString();
+
+		string newString = string.Empty;
+
+		for (int i = 0; i <names.Length; i++) {
+			// Each dash-separated part goes on its own line, e.g. "A-B" becomes "A\nB\n".
+			newString = newString + names[i] + "\n";
+		}
+
+		GameManager._manager._levelManager._text = newString;
+	}
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class MenuLightParticle : MonoBehaviour {
+
+	public GameObject _particle;
+
+	public MenuLightParticle ()
+	{
+		
+	}
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+	/// <summary>
+	/// Turns the particle object on or off through SetParticleOn and SetParticleOff.
+	/// </summary>
+	void SetParticleOn ()
+	{
+		_particle.SetActive(true);
+	}
+
+	void SetParticleOff ()
+	{
+		_particle.SetActive(false);
+	}
+}
