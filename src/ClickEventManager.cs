@@ -7,6 +7,22 @@ public class ClickEventManager: MonoBehaviour {
 	static Dictionary<string, int> NeedAppsDict;
 	static Dictionary<string, int> NeedMoreGamesDict;
 
+	void Update ()
+	{
+		// A tap goes to the topmost enabled GUITexture under it.
+		if(Input.GetMouseButtonDown(0))
+		{
+			GUITexture top = null;
+			foreach(GUITexture tex in FindObjectsOfType(typeof(GUITexture)))
+			{
+				if(tex.enabled && tex.GetScreenRect().Contains(Input.mousePosition) && (top == null || tex.transform.position.z > top.transform.position.z))
+					top = tex;
+			}
+			if(top != null)
+				CheckGUIClick(top.name,top.gameObject);
+		}
+	}
+
 	public static void CheckGUIClick(string clickedGUI)
 	{
 		if(clickedGUI == null)
@@ -34,6 +50,7 @@ public class ClickEventManager: MonoBehaviour {
 			MenuManager._menuManager.OnSettingsClick();
 			break;
 		case "ZOOM":
+			GameManager._manager.zoomMode = !GameManager._manager.zoomMode;
 			break;
 		case "ACCEL":
 			GameManager._manager.acclometer = !GameManager._manager.acclometer;

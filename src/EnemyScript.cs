@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class EnemyScript : MonoBehaviour {
+
+	public void DestroyCharacter ()
+	{
+		gameObject.SetActive(false);
+	}
+}
