@@ -16,10 +16,9 @@ public abstract class GameTest : IDisposable
 	protected GameTest()
 	{
 		Console.SetOut(log);
-		foreach(Type t in typeof(GameManager).Assembly.GetTypes().Concat(typeof(iTween).Assembly.GetTypes()).Where(t => !t.ContainsGenericParameters))
+		foreach(Type t in typeof(GameManager).Assembly.GetTypes().Concat(typeof(iTween).Assembly.GetTypes()).Where(t => !t.ContainsGenericParameters && t != typeof(GameEnums)))
 			foreach(FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
 				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-		GameEnums.CanShowGameHelp = "true";
 		AudioListener.volume = 1;
 		Host.Start(null);
 	}

@@ -141,7 +141,9 @@ public class JobTests : GameTest
 	public void ShootingEveryTargetWinsUnlocksAndScores()
 	{
 		ToLevel(1, 1);
+		GameObject first = GameObject.Find("Target");
 		Tap("SHOOT");
+		Assert.False(first.activeSelf);
 		Assert.Equal("1", Text("TargetCount"));
 		Tap("SHOOT");
 		Assert.Equal("0", Text("TargetCount"));
@@ -166,7 +168,9 @@ public class JobTests : GameTest
 	public void TheLorryKillsTheFirstTargetThatReachesItAndDrivesOff()
 	{
 		ToLevel(1, 1);
+		GameObject first = GameObject.Find("Target");
 		Host.Move("Target", new Vector3(-8, 0, 30));
+		Assert.False(first.activeSelf);
 		Host.Move("Target", new Vector3(-8, 0, 30));
 		Assert.NotNull(GameObject.Find("Target"));
 		Host.Wait(1);
