@@ -60,8 +60,9 @@ public static class Scenes
 
 	static void Purchases(GameObject g)
 	{
-		g.AddComponent<OBMENOInApps>().allSkus = Skus;
-		g.GetComponent<OBMENOInApps>().key = "billing-public-key";
+		OBMENOInApps inApps = g.AddComponent<OBMENOInApps>();
+		inApps.allSkus = Skus;
+		inApps.key = "billing-public-key";
 		g.AddComponent<OBMENOInAppManager>();
 	}
 

@@ -63,7 +63,8 @@ public class GameManager : MonoBehaviour {
 		_winPanel.SetActive(true);
 
 		// Opens the next level of this theme, never past 15.
-		int next = CurrentLevel() < 15 ? CurrentLevel() + 1 : 15;
+		int level = CurrentLevel();
+		int next = level < 15 ? level + 1 : 15;
 		if(StaticVariables.ThemeName == "Theme1")
 		{
 			StaticVariables._unlockedLevels = (int)Mathf.Max(StaticVariables._unlockedLevels,next);

@@ -105,6 +105,8 @@ namespace UnityEngine
 
 		static void Kill(Object o)
 		{
+			if(o.destroyed)
+				return;
 			GameObject g = o as GameObject;
 			if(g != null)
 			{
@@ -112,27 +114,31 @@ namespace UnityEngine
 					Kill(child.gameObject);
 				bool active = g.activeInHierarchy;
 				foreach(Component c in g.components.ToList())
-				{
-					if(active && c is Behaviour && ((Behaviour)c).enabled && ((Behaviour)c).awoken)
-						Call(c, "OnDisable");
-					if(c is Behaviour && ((Behaviour)c).awoken)
-						Call(c, "OnDestroy");
-					c.destroyed = true;
-				}
+					Retire(c, active);
 				g.destroyed = true;
 				objects.Remove(g);
 				if(g.transform.parent != null)
 					g.transform.parent.children.Remove(g.transform);
 			}
-			else if(o is Component && !o.destroyed)
+			else
 			{
 				Component c = (Component)o;
-				if(c is Behaviour && ((Behaviour)c).enabled && c.gameObject.activeInHierarchy)
-					Call(c, "OnDisable");
-				Call(c, "OnDestroy");
-				c.destroyed = true;
+				Retire(c, c.gameObject.activeInHierarchy);
 				c.gameObject.components.Remove(c);
 			}
+		}
+
+		/// <summary>OnDisable (when it was live) and OnDestroy for a behaviour that woke; then it counts as destroyed.</summary>
+		static void Retire(Component c, bool active)
+		{
+			Behaviour b = c as Behaviour;
+			if(b != null && b.awoken)
+			{
+				if(active && b.enabled)
+					Call(b, "OnDisable");
+				Call(b, "OnDestroy");
+			}
+			c.destroyed = true;
 		}
 
 		internal static void Wake(Component c)
