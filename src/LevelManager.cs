@@ -36,8 +36,8 @@ public class LevelManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Only hits named "Target" lower the count, but every call rechecks it, so each call at or
-	/// below zero schedules another win call.
+	/// Only hits named "Target" lower the count, and the hit that brings it to zero schedules the
+	/// win call.
 	/// </summary>
 	public void CheckWin (string name)
 	{
@@ -48,7 +48,7 @@ public class LevelManager : MonoBehaviour {
 			print ("After Shoot target" +targetedCount);
 		}
 
-		if(targetedCount <= 0)
+		if(name =="Target" && targetedCount == 0)
 		{
 			// The win is delayed 3 seconds after the last target.
 			Invoke("LevelWinCall",3);

@@ -23,8 +23,8 @@ public class LevelTextandtarget : MonoBehaviour {
 		{
 			GameManager._manager._description.fontSize = _fontSize;
 		}
-		// Without a dash the five empty slots stay, so the built text is five bare line breaks.
-		string[] names=new string[5];
+		// Without a dash the whole text is one line.
+		string[] names=new string[]{_levelDescriptionText};
 		
 		
 		

@@ -26,6 +26,8 @@ public class WWWTextureLoader : MonoBehaviour {
 		} else {
 			OnLoad(null);
 		}
+		www.Dispose();
+		Destroy(gameObject);
 
 
 	}

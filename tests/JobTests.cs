@@ -135,6 +135,12 @@ public class JobTests : GameTest
 		Assert.Equal("3", Text("TargetCount"));
 		Tap("PLAYMISSION");
 		Assert.False(Shows("Description"));
+
+		GameObject level = GameObject.Find("Level3");
+		level.GetComponent<LevelTextandtarget>()._levelDescriptionText = "Shoot them all";
+		level.SetActive(false);
+		level.SetActive(true);
+		Assert.Equal("Shoot them all\n", GameManager._manager._levelManager._text);
 	}
 
 	[Fact]

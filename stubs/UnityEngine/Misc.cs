@@ -24,14 +24,17 @@ namespace UnityEngine
 	}
 
 	/// <summary>Fetches http(s) and file:// addresses for real, in the background.</summary>
-	public class WWW
+	public class WWW : IDisposable
 	{
+		readonly HttpClient client = new HttpClient();
 		readonly Task<byte[]> fetch;
 
 		public WWW(string url)
 		{
-			fetch = url.StartsWith("file://") ? Task.Run(() => File.ReadAllBytes(new Uri(url).LocalPath)) : new HttpClient().GetByteArrayAsync(url);
+			fetch = url.StartsWith("file://") ? Task.Run(() => File.ReadAllBytes(new Uri(url).LocalPath)) : client.GetByteArrayAsync(url);
 		}
+
+		public void Dispose() { client.Dispose(); }
 
 		public bool isDone { get { return fetch.IsCompleted; } }
 		public string error { get { return fetch.IsFaulted ? fetch.Exception.InnerException.Message : null; } }
