@@ -27,7 +27,7 @@ public class MenuManager : MonoBehaviour {
 	public ParticleSystem _storeParticle;
 	public ParticleSystem _playParticel;
 
-	bool movinig;
+	bool moving;
 
 	int score;
 
@@ -93,9 +93,9 @@ public class MenuManager : MonoBehaviour {
 	
 	public void OnPlayClick ()
 	{
-		// movinig blocks repeat clicks; every page switch clears it after one second through
+		// moving blocks repeat clicks; every page switch clears it after one second through
 		// MovingFalse.
-		if(!movinig)
+		if(!moving)
 		{
 			Invoke("MovingFalse",1);
 			homePage.ReverseAll();
@@ -106,7 +106,7 @@ public class MenuManager : MonoBehaviour {
 			_storeParticle.particleSystem.enableEmission = false;
 			_playParticel.particleSystem.enableEmission = true;
 
-			movinig = true;
+			moving = true;
 
 			LevelSelectionIndex = PlayerPrefs.GetInt("LevelSelectionIndex");
 			
@@ -114,11 +114,11 @@ public class MenuManager : MonoBehaviour {
 			// PlayerPrefs.
 			LevelSelectionIndex ++;
 			
-			RequestToBuyAllGuns(LevelSelectionIndex);
+			RequestToBuyAllLevels(LevelSelectionIndex);
 		}
 	}
 
-	void RequestToBuyAllGuns (int _LSelectionIndex)
+	void RequestToBuyAllLevels (int _LSelectionIndex)
 	{
 		PlayerPrefs.SetInt("LevelSelectionIndex",_LSelectionIndex);
 		
@@ -147,7 +147,7 @@ public class MenuManager : MonoBehaviour {
 	public void OnHomeClick ()
 	{
 
-		if(!movinig)
+		if(!moving)
 		{
 			Invoke("MovingFalse",1);
 			_targetPos = _startPos.transform;
@@ -156,13 +156,13 @@ public class MenuManager : MonoBehaviour {
 			
 			themePage.ReverseAll ();
 
-			movinig = true;
+			moving = true;
 		}
 	}
 
 	public void OnThemeHomeClick ()
 	{
-		if(!movinig)
+		if(!moving)
 		{
 			Invoke("MovingFalse",1);
 			_targetPos = _startPos.transform;
@@ -170,13 +170,13 @@ public class MenuManager : MonoBehaviour {
 			homePage.CallAllAnims();
 			themePage.ReverseAll ();
 
-			movinig = true;
+			moving = true;
 		}
 	}
 
 	public void OnSettingsClick ()
 	{
-		if(!movinig)
+		if(!moving)
 		{
 			Invoke("MovingFalse",1);
 			
@@ -190,13 +190,13 @@ public class MenuManager : MonoBehaviour {
 			_storeParticle.particleSystem.enableEmission = false;
 			_playParticel.particleSystem.enableEmission = false;
 
-			movinig = true;
+			moving = true;
 		}
 	}
 
 	public void OnSettingsHome ()
 	{
-		if(!movinig)
+		if(!moving)
 		{
 			// Reloads unlock counts from PlayerPrefs so changes made in settings take effect.
 			StaticVariables._unlockedLevels = PlayerPrefs.GetInt("UnlockedLevels");
@@ -206,7 +206,7 @@ public class MenuManager : MonoBehaviour {
 			_targetPos = _startPos.transform;
 			homePage.CallAllAnims();
 			settingsPage.ReverseAll ();
-			movinig = true;
+			moving = true;
 		}
 	}
 
@@ -218,7 +218,7 @@ public class MenuManager : MonoBehaviour {
 
 	public void OnStoreClick ()
 	{
-		if(!movinig)
+		if(!moving)
 		{
 			Invoke("MovingFalse",1);
 			_targetPos = _storePos.transform;
@@ -231,13 +231,13 @@ public class MenuManager : MonoBehaviour {
 			_storeParticle.particleSystem.enableEmission = true;
 			_playParticel.particleSystem.enableEmission = false;
 
-			movinig = true;
+			moving = true;
 		}
 	}
 
 	public void ONStoreHomeClick ()
 	{
-		if(!movinig)
+		if(!moving)
 		{
 			Invoke("MovingFalse",1);
 			_targetPos = _startPos.transform;
@@ -246,14 +246,14 @@ public class MenuManager : MonoBehaviour {
 			
 			homePage.CallAllAnims();
 
-			movinig = true;
+			moving = true;
 		}
 	}
 
 	/// <summary>
 	/// Level n is open when n is at most the unlocked count.
 	/// </summary>
-	public bool LevelUnlockheck (int number)
+	public bool LevelUnlockCheck (int number)
 	{
 		if(StaticVariables._unlockedLevels >= number)
 		{
@@ -265,7 +265,7 @@ public class MenuManager : MonoBehaviour {
 		}
 	}
 
-	public bool LevelUnlockheck1 (int number)
+	public bool LevelUnlockCheck1 (int number)
 	{
 		if(StaticVariables._unlockedLevels1 >= number)
 		{
@@ -281,7 +281,7 @@ public class MenuManager : MonoBehaviour {
 	{
 		Debug.Log(StaticVariables._levelNumber + "  ....  " +StaticVariables._unlockedLevels);
 		// Steps forward only into an unlocked level and never past 15.
-		if(LevelUnlockheck(StaticVariables._levelNumber + 1))
+		if(LevelUnlockCheck(StaticVariables._levelNumber + 1))
 		{
 			if(StaticVariables._levelNumber == 15)
 			{
@@ -310,7 +310,7 @@ public class MenuManager : MonoBehaviour {
 
 	public void NextButtonClick1 ()
 	{
-		if(LevelUnlockheck1(StaticVariables._levelNumber1 + 1))
+		if(LevelUnlockCheck1(StaticVariables._levelNumber1 + 1))
 		{
 			if(StaticVariables._levelNumber1 == 15)
 			{
@@ -354,7 +354,7 @@ public class MenuManager : MonoBehaviour {
 
 	public void MovingFalse ()
 	{
-		movinig = false;
+		moving = false;
 	}
 
 	public void OnStartMission (int number)
