@@ -3,18 +3,18 @@ using UnityEngine;
 public class GunRotate : MonoBehaviour {
 	public float speed;
 
-	GameObject _obj;
+	GameObject _rotationTarget;
 
 	void Start ()
 	{		
 		// A hidden helper object holds the target rotation; the gun eases toward it each frame
 		// instead of snapping.
-		_obj = new GameObject ();
+		_rotationTarget = new GameObject ();
 		// Zero counts as unset, so an unassigned speed falls back to 2000 degrees per second.
 		if (speed == 0){
 			speed = 2000;
 		}
-		_obj.transform.rotation = transform.rotation;
+		_rotationTarget.transform.rotation = transform.rotation;
 	}
 		
 	void Update ()
@@ -28,12 +28,12 @@ public class GunRotate : MonoBehaviour {
 				{
 				// On a drag the target turns by the finger's horizontal movement in pixels, with
 				// no frame-time scaling.
-				_obj.transform.RotateAround ( _obj.transform.position, -Vector3.up,  myTouches[0].deltaPosition.x);
+				_rotationTarget.transform.RotateAround ( _rotationTarget.transform.position, -Vector3.up,  myTouches[0].deltaPosition.x);
 				}
 				else
 				{
 				// With no drag the target spins on its own at speed degrees per second.
-				_obj.transform.Rotate(Vector3.up, Time.deltaTime * speed);
+				_rotationTarget.transform.Rotate(Vector3.up, Time.deltaTime * speed);
 
 				}
 					
@@ -42,18 +42,18 @@ public class GunRotate : MonoBehaviour {
 			if (Input.GetMouseButton(0))
 		{
 				// A mouse drag turns the target by twice the horizontal mouse axis.
-				_obj.transform.RotateAround ( _obj.transform.position, -Vector3.up,  Input.GetAxis ("Mouse X")*2);
+				_rotationTarget.transform.RotateAround ( _rotationTarget.transform.position, -Vector3.up,  Input.GetAxis ("Mouse X")*2);
 
 		}
 
 			else{	
-				_obj.transform.RotateAround ( _obj.transform.position, -Vector3.up,  Time.deltaTime * -5);
+				_rotationTarget.transform.RotateAround ( _rotationTarget.transform.position, -Vector3.up,  Time.deltaTime * -5);
 
 			}
 	
 		}
 
 		// Easing at deltaTime*4 closes about 4% of the gap per frame at 100 fps.
-		transform.rotation =Quaternion.Slerp(transform.rotation,_obj.transform.rotation,Time.deltaTime*4);
+		transform.rotation =Quaternion.Slerp(transform.rotation,_rotationTarget.transform.rotation,Time.deltaTime*4);
 	}
 }

@@ -127,11 +127,11 @@ public class GunSelection : MonoBehaviour {
 	{
 		if(StaticVariables._unlockedGuns != null)
 		{
-			string[] names = StaticVariables._unlockedGuns.Split('_');
+			string[] flags = StaticVariables._unlockedGuns.Split('_');
 			
 			// Reads only the first five flags; a string with fewer parts throws.
 			for (int i = 0; i < 5; i++) {
-				_unlockedGuns[i] = int.Parse(names[i]);
+				_unlockedGuns[i] = int.Parse(flags[i]);
 			}
 
 			score = PlayerPrefs.GetInt("ScoreVal");

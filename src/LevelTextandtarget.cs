@@ -10,27 +10,27 @@ public class LevelTextandtarget : MonoBehaviour {
 	void OnEnable () 
 	{
 
-		After();
+		SetLevelDetails();
 	}
 
 	/// <summary>
 	/// Pushes this level's target count and description into the managers; runs each time the
 	/// object is enabled.
 	/// </summary>
-	void After ()
+	void SetLevelDetails ()
 	{
 		if(_fontSize != 0)
 		{
 			GameManager._manager._description.fontSize = _fontSize;
 		}
 		// Without a dash the whole text is one line.
-		string[] names=new string[]{_levelDescriptionText};
+		string[] lines=new string[]{_levelDescriptionText};
 		
 		
 		
 		if(_levelDescriptionText.Contains("-"))
 		{
-			names = _levelDescriptionText.Split('-');
+			lines = _levelDescriptionText.Split('-');
 		}
 
 		GameManager._manager._levelManager.targetedCount = _levelTargetCount;
@@ -38,9 +38,9 @@ public class LevelTextandtarget : MonoBehaviour {
 
 		string newString = string.Empty;
 
-		for (int i = 0; i <names.Length; i++) {
+		for (int i = 0; i <lines.Length; i++) {
 			// Each dash-separated part goes on its own line, e.g. "A-B" becomes "A\nB\n".
-			newString = newString + names[i] + "\n";
+			newString = newString + lines[i] + "\n";
 		}
 
 		GameManager._manager._levelManager._text = newString;
