@@ -67,12 +67,12 @@ public class GameManager : MonoBehaviour {
 		int next = level < 15 ? level + 1 : 15;
 		if(StaticVariables.ThemeName == "Theme1")
 		{
-			StaticVariables._unlockedLevels = (int)Mathf.Max(StaticVariables._unlockedLevels,next);
+			StaticVariables._unlockedLevels = Mathf.Max(StaticVariables._unlockedLevels,next);
 			PlayerPrefs.SetInt("UnlockedLevels",StaticVariables._unlockedLevels);
 		}
 		else
 		{
-			StaticVariables._unlockedLevels1 = (int)Mathf.Max(StaticVariables._unlockedLevels1,next);
+			StaticVariables._unlockedLevels1 = Mathf.Max(StaticVariables._unlockedLevels1,next);
 			PlayerPrefs.SetInt("UnlockedLevels1",StaticVariables._unlockedLevels1);
 		}
 

@@ -21,10 +21,6 @@ public class GunSelection : MonoBehaviour {
 
 	private int GunSelectionIndex = 0;
 
-	public GunSelection ()
-	{
-	}
-
 	// Use this for initialization
 	void Start () {
 

@@ -46,7 +46,7 @@ public class Loading : MonoBehaviour {
 
 		// Each click passes the mouse position as a Vector2 to MovingControls.
 		if (Input.GetMouseButtonDown (0)) {
-			MovingControls ((Vector2)Input.mousePosition);		}
+			MovingControls (Input.mousePosition);		}
 	}
 
 	void MovingControls (Vector2 position)

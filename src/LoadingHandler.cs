@@ -62,14 +62,12 @@ public class LoadingHandler : MonoBehaviour
 		GUI.Label (new Rect (832, 732, 100, 100), " " + proStatus.ToString ("0") + "%", fontStyle);
 
 	}
-	static Vector3 Vec3;
 	/// <summary>
 	/// Layout is written for 1280x800; GUI drawing is scaled to the current screen size.
 	/// </summary>
 	public static void setGUIScale ()
 	{
-		Vec3 = new Vector3 (Screen.width / 1280f, Screen.height / 800f, 1);
-		GUI.matrix = Matrix4x4.Scale (Vec3);
+		GUI.matrix = Matrix4x4.Scale (new Vector3 (Screen.width / 1280f, Screen.height / 800f, 1));
 	}
 
 	public void SetToScaleController (GUITexture guiObject)

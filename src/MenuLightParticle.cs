@@ -4,11 +4,6 @@ public class MenuLightParticle : MonoBehaviour {
 
 	public GameObject _particle;
 
-	public MenuLightParticle ()
-	{
-		
-	}
-
 	// Use this for initialization
 	void Start () {
 		

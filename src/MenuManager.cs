@@ -33,10 +33,6 @@ public class MenuManager : MonoBehaviour {
 
 	int LevelSelectionIndex;
 
-	public MenuManager ()
-	{
-	}
-
 	void OnEnable () {
 		// First enabled instance becomes the shared one; OnDisable clears it for the next scene.
 		if(_menuManager == null)

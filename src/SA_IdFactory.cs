@@ -29,8 +29,7 @@ public class SA_IdFactory  {
 		get {
 			string chars = "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789";
 			var random = new System.Random();
-			var result = new string(System.Linq.Enumerable.ToArray<char>(System.Linq.Enumerable.Select<string, char>(System.Linq.Enumerable.Repeat<string>(chars, 8), (s => s[random.Next(s.Length)]))));
-			return result;
+			return new string(Enumerable.Repeat(chars, 8).Select(s => s[random.Next(s.Length)]).ToArray());
 		}
 	}
 

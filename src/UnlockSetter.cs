@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class UnlockSetter : MonoBehaviour {
 
-	public UnlockSetter ()
-	{
-	}
-
 	// Use this for initialization
 	void Start () {
 
