@@ -2,8 +2,8 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of the game, played through the host's scenes and taps.</summary>
-public class JobTests : GameTest
+/// <summary>Plays each part of the game once through the host's scenes and taps.</summary>
+public class PlayTests : GameTest
 {
 	[Fact]
 	public void FirstRunSavesDefaultsAndStartsTheMenu()
